@@ -1,3 +1,4 @@
+using ControlFreak2.Demos;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -173,6 +174,22 @@ public class JobTests
     }
 
     [Fact]
+    public void DamageFailsTheLevelOnlyWhenHealthIsGone()
+    {
+        PlayerController player = new GameObject("Player").AddComponent<PlayerController>();
+        player.a = new GameObject("Levels_Manager").AddComponent<Levels_Manager>();
+        player.a.Level_Failed = Inactive("Level_Failed");
+        PlayerController.Health = 100;
+        player.applyDamage(30);
+        Assert.Equal(70, PlayerController.Health);
+        Assert.False(player.a.Level_Failed.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        player.applyDamage(70);
+        Assert.True(player.a.Level_Failed.activeSelf);
+        Assert.Equal(0, Time.timeScale);
+    }
+
+    [Fact]
     public void ArrowRemovesTheTargetOfItsTag()
     {
         RCCArrowMover mover = new GameObject("Arrow").AddComponent<RCCArrowMover>();
@@ -227,6 +244,16 @@ public class JobTests
         Assert.True(mission.loadinglevel.isLoadLevel);
     }
 
+    [Fact]
+    public void SkipLoadsTheLevelAtOnce()
+    {
+        MissionStatement mission = Briefing();
+        Play(0.3f);
+        mission.skip();
+        Assert.Equal(16, Application.loadedLevel);
+        Assert.Equal("Off", mission.mession.text);
+    }
+
     static weapnsSelections Shop(int balance)
     {
         PlayerPrefs.SetInt("scoree", balance);
@@ -257,10 +284,33 @@ public class JobTests
         Assert.True(shop.M5locked.activeSelf);
         shop.weponClick("AK47");
         Assert.True(shop.MP5Details.activeSelf);
+        shop.weponClick("Grenade");
+        Assert.True(shop.garnadelocked.activeSelf);
         Play(0.1f);
         Assert.Equal("70", shop.weaponScore.text);
         shop.GotoTheSelectionLevel();
         Assert.Equal(8, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void GrenadeUnlocksUnderItsOwnKeyAt75()
+    {
+        weapnsSelections shop = Shop(75);
+        shop.weponClick("Grenade");
+        Assert.Equal(1, PlayerPrefs.GetInt("Grenade"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Kinfe"));
+        Assert.False(shop.garnadelocked.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("scoree"));
+    }
+
+    [Fact]
+    public void ExitToMainMenuLoadsBuildIndexZero()
+    {
+        Application.LoadLevel(3);
+        DemoMainState state = new GameObject("State").AddComponent<DemoMainState>();
+        state.ExitToMainMenu();
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.False(state);
     }
 
     [Fact]
@@ -273,5 +323,4 @@ public class JobTests
         Assert.Equal(1, (int)TweakMode34.Complex);
         Assert.Equal(2, (int)WaterQuality.High);
     }
-
 }

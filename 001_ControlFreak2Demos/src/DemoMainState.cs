@@ -11,6 +11,7 @@ namespace ControlFreak2.Demos
 		
 		public void ExitToMainMenu()
 		{
+			Application.LoadLevel(0);
 		}
 	}
 }

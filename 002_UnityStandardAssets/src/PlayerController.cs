@@ -25,9 +25,10 @@ public class PlayerController : MonoBehaviour
 
     public void applyDamage(int value)
     {
+        Health -= value;
+        if (Health <= 0)
         {
-            Health -= value;
-			// Any damage at all fails the level at once, whatever Health is left.
+			// The level fails once Health is 0 or below.
 			a.LevelFailed();
 			print ("levelfail due to health");
 		}

@@ -144,9 +144,13 @@ public class MissionStatement : MonoBehaviour
 
     }
     /// <summary>
-    /// Intentionally empty; skipping has no effect and typing carries on.
+    /// Loads the level at once, unless a load has already begun.
     /// </summary>
     public void skip()
     {
+        if (!loadinglevel.isLoadLevel)
+        {
+            loadinglevel.loadlevel();
+        }
     }
 }

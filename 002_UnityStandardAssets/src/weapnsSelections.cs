@@ -221,9 +221,9 @@ public class weapnsSelections : MonoBehaviour {
             KinfeDetails.SetActive(false);
             s9MMdetails.SetActive(false);
             ShortgunDetails.SetActive(false);
-            if (weaponUnlockScore >= 50)
+            if (weaponUnlockScore >= 75)
             {
-                PlayerPrefs.SetInt("Kinfe", 1);
+                PlayerPrefs.SetInt("Grenade", 1);
                 garnadelocked.SetActive(false);
                 yes = true;
             }
