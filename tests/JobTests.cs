@@ -1,3 +1,4 @@
+using System.IO;
 using ControlFreak2.Demos;
 using UnityEngine;
 using UnityEngine.UI;
@@ -322,5 +323,18 @@ public class JobTests
         Assert.Equal(2, (int)LensflareStyle34.Combined);
         Assert.Equal(1, (int)TweakMode34.Complex);
         Assert.Equal(2, (int)WaterQuality.High);
+    }
+
+    [Fact]
+    public void ExamplePlaysTheBriefingAndAFailedLevel()
+    {
+        StringWriter output = new StringWriter();
+        System.Console.SetOut(output);
+        Program.Main();
+        string printed = output.ToString();
+        Assert.Contains("Briefing: Officer! We are under Attack", printed);
+        Assert.Contains("Loaded level: 16", printed);
+        Assert.Matches("Bullets flying: [1-9]", printed);
+        Assert.Contains("screen shown True, bar shown False, time scale 0, volume 0", printed);
     }
 }
