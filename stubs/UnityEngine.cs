@@ -208,24 +208,16 @@ namespace UnityEngine
     {
         static System.Random random = new System.Random();
 
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                Vector3 v;
-                do v = new Vector3(Next(), Next(), Next()); while (v.magnitude > 1);
-                return v;
-            }
-        }
+        public static Vector3 insideUnitSphere { get { return Inside(1); } }
 
-        public static Vector2 insideUnitCircle
+        public static Vector2 insideUnitCircle { get { Vector3 v = Inside(0); return new Vector2(v.x, v.y); } }
+
+        // A point drawn evenly from the unit ball, or with depth 0 from the unit disc.
+        static Vector3 Inside(float depth)
         {
-            get
-            {
-                Vector3 v;
-                do v = new Vector3(Next(), Next(), 0); while (v.magnitude > 1);
-                return new Vector2(v.x, v.y);
-            }
+            Vector3 v;
+            do v = new Vector3(Next(), Next(), Next() * depth); while (v.magnitude > 1);
+            return v;
         }
 
         static float Next() { return (float)(random.NextDouble() * 2 - 1); }
