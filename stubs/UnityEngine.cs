@@ -100,6 +100,8 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Engine.invokes.Add((this, methodName, Time.time + time)); }
 
+        public bool IsInvoking(string methodName) { return Engine.invokes.Exists(call => call.owner == this && call.method == methodName); }
+
         public void StartCoroutine(string methodName)
         {
             Engine.Routine r = new Engine.Routine { owner = this, steps = (IEnumerator)Engine.Call(this, methodName) };
@@ -182,6 +184,7 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return MathF.Sqrt(x * x + y * y + z * z); } }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }

@@ -67,6 +67,8 @@ public class JobTests
         Assert.Equal(rest, cam.transform.position);
         Play(7);
         Assert.InRange(Vector3.Distance(cam.transform.position, rest), 1e-6f, 0.5f);
+        Play(1);
+        Assert.Equal(rest, cam.transform.position);
     }
 
     [Fact]
@@ -83,6 +85,7 @@ public class JobTests
         Assert.Equal(0, moved.z);
         Play(0.3f);
         Vector3 stopped = cam.transform.position;
+        Assert.InRange(Vector3.Distance(stopped, new Vector3(0, 0, 0)), 0, 1e-5f);
         Play(0.5f);
         Assert.Equal(stopped, cam.transform.position);
         Play(7.4f);
@@ -302,6 +305,15 @@ public class JobTests
         Assert.Equal(0, PlayerPrefs.GetInt("Kinfe"));
         Assert.False(shop.garnadelocked.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("scoree"));
+    }
+
+    [Fact]
+    public void AnOwnedWeaponIsNotChargedAgain()
+    {
+        weapnsSelections shop = Shop(200);
+        shop.weponClick("Ak47");
+        shop.weponClick("Ak47");
+        Assert.Equal(100, PlayerPrefs.GetInt("scoree"));
     }
 
     [Fact]

@@ -39,9 +39,9 @@ public class CameraShake : MonoBehaviour
 
     void Update()
     {
-        // Invoke is queued on every frame, so after 7 seconds duration() fires every frame,
-        // keeping shakeDuration reset to 0.6 and the camera shaking non-stop.
-        Invoke("duration", 7);
+        // One Invoke is kept queued, so duration() starts a 0.6-second shake every 7 seconds.
+        if (!IsInvoking("duration"))
+            Invoke("duration", 7);
 
         if (shakeDuration > 0)
         {

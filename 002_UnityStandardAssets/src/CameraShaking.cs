@@ -5,6 +5,7 @@ public class CameraShaking : MonoBehaviour
    public float shakeTime;
     public float shakeAmount;
     public GameObject motionCam;
+    Vector3 offset;
 
     // Use this for initialization
     void Start()
@@ -22,11 +23,18 @@ public class CameraShaking : MonoBehaviour
         {
 
             Vector3 pp = Random.insideUnitCircle * shakeAmount;
-            // Offsets add onto the current position each frame, so the camera drifts and is never
-            // returned to where it began; z is always 0 because insideUnitCircle is 2D.
-            motionCam.transform.position = new Vector3(motionCam.transform.position.x + pp.x, motionCam.transform.position.y + pp.y, motionCam.transform.position.z + pp.z);
+            // Each frame's offset replaces the last one, so the camera shakes around where it was;
+            // z is always 0 because insideUnitCircle is 2D.
+            motionCam.transform.position = new Vector3(motionCam.transform.position.x + pp.x - offset.x, motionCam.transform.position.y + pp.y - offset.y, motionCam.transform.position.z + pp.z);
+            offset = pp;
             shakeTime -= Time.deltaTime;
 
+        }
+        else
+        {
+            // The last offset is taken back once the shake is over.
+            motionCam.transform.position -= offset;
+            offset = Vector3.zero;
         }
     }
 

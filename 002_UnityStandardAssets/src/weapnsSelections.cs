@@ -88,7 +88,7 @@ public class weapnsSelections : MonoBehaviour {
             ShortgunDetails.SetActive(false);
             // Example: with 120 points the AK47 unlocks and both balances drop to 20; with 99 only
             // the details panel changes.
-            if (weaponUnlockScore >= 100)
+            if (weaponUnlockScore >= 100 && PlayerPrefs.GetInt("Ak47") == 0)
             {
                 PlayerPrefs.SetInt("Ak47", 1);
                 AK47locked.SetActive(false);
@@ -117,7 +117,7 @@ public class weapnsSelections : MonoBehaviour {
             M4Details.SetActive(false);
             KinfeDetails.SetActive(false);
             ShortgunDetails.SetActive(false);
-            if (weaponUnlockScore >= 150)
+            if (weaponUnlockScore >= 150 && PlayerPrefs.GetInt("MP5") == 0)
             {
                 PlayerPrefs.SetInt("MP5", 1);
                 yes = true;
@@ -143,7 +143,7 @@ public class weapnsSelections : MonoBehaviour {
             M4Details.SetActive(true);
             KinfeDetails.SetActive(false);
             ShortgunDetails.SetActive(false);
-            if (weaponUnlockScore >= 250)
+            if (weaponUnlockScore >= 250 && PlayerPrefs.GetInt("M4") == 0)
             {
                 PlayerPrefs.SetInt("M4", 1);
                 M4locked.SetActive(false);
@@ -169,7 +169,7 @@ public class weapnsSelections : MonoBehaviour {
             M4Details.SetActive(false);
             KinfeDetails.SetActive(false);
             ShortgunDetails.SetActive(true);
-            if (weaponUnlockScore >= 350)
+            if (weaponUnlockScore >= 350 && PlayerPrefs.GetInt("Shortgun") == 0)
             {
                 PlayerPrefs.SetInt("Shortgun", 1);
                 shortgunlocked.SetActive(false);
@@ -195,7 +195,7 @@ public class weapnsSelections : MonoBehaviour {
             KinfeDetails.SetActive(true);
             s9MMdetails.SetActive(false);
             ShortgunDetails.SetActive(false);
-            if (weaponUnlockScore >= 50)
+            if (weaponUnlockScore >= 50 && PlayerPrefs.GetInt("Kinfe") == 0)
             {
                 PlayerPrefs.SetInt("Kinfe", 1);
                 knifelocked.SetActive(false);
@@ -221,7 +221,7 @@ public class weapnsSelections : MonoBehaviour {
             KinfeDetails.SetActive(false);
             s9MMdetails.SetActive(false);
             ShortgunDetails.SetActive(false);
-            if (weaponUnlockScore >= 75)
+            if (weaponUnlockScore >= 75 && PlayerPrefs.GetInt("Grenade") == 0)
             {
                 PlayerPrefs.SetInt("Grenade", 1);
                 garnadelocked.SetActive(false);
