@@ -22,11 +22,11 @@ public class CameraShaking : MonoBehaviour
         if (shakeTime >= 0)
         {
 
-            Vector3 pp = Random.insideUnitCircle * shakeAmount;
+            Vector3 newOffset = Random.insideUnitCircle * shakeAmount;
             // Each frame's offset replaces the last one, so the camera shakes around where it was;
             // z is always 0 because insideUnitCircle is 2D.
-            motionCam.transform.position = new Vector3(motionCam.transform.position.x + pp.x - offset.x, motionCam.transform.position.y + pp.y - offset.y, motionCam.transform.position.z + pp.z);
-            offset = pp;
+            motionCam.transform.position = new Vector3(motionCam.transform.position.x + newOffset.x - offset.x, motionCam.transform.position.y + newOffset.y - offset.y, motionCam.transform.position.z + newOffset.z);
+            offset = newOffset;
             shakeTime -= Time.deltaTime;
 
         }
@@ -41,10 +41,10 @@ public class CameraShaking : MonoBehaviour
     /// <summary>
     /// Overwrites any shake in progress rather than adding to it.
     /// </summary>
-    public void shake(float shakepwr, float shakeDuaration)
+    public void shake(float shakePower, float shakeDuration)
     {
-        shakeAmount = shakepwr;
-        shakeTime = shakeDuaration;
+        shakeAmount = shakePower;
+        shakeTime = shakeDuration;
     }
    public void yes()
    {

@@ -12,9 +12,9 @@ public class Destination : MonoBehaviour {
     void Update () {
 		
 	}
-	public void OnTriggerEnter(Collider A)
+	public void OnTriggerEnter(Collider other)
 	{
-        if (A.gameObject.tag == "complete") {
+        if (other.gameObject.tag == "complete") {
 
             // The complete screen appears 3 seconds after the "complete" object enters.
             Invoke("delay", 3f);

@@ -44,12 +44,12 @@ public class Enemy_Shooting : MonoBehaviour
                  if (Time.time > nextFire)
                      {
                          nextFire = Time.time + fireRate;
-                           GameObject bb =  Instantiate(bullets, bullet_shot.position, bullet_shot.rotation) as GameObject;
+                           GameObject bullet =  Instantiate(bullets, bullet_shot.position, bullet_shot.rotation) as GameObject;
 					// The prefab may be stored inactive, so each copy is switched on here.
-					bb.SetActive(true); // activate in inspector ..
+					bullet.SetActive(true); // activate in inspector ..
 
                          // Making the body non-kinematic lets Bullet_Move's velocity take effect.
-                         bb.GetComponent<Rigidbody>().isKinematic = false;
+                         bullet.GetComponent<Rigidbody>().isKinematic = false;
 
                     }
 

@@ -15,11 +15,11 @@ public class HaliAttack_levelfail : MonoBehaviour {
 		
 	}
 
-	void OnTriggerEnter (Collider cu)
+	void OnTriggerEnter (Collider other)
 	{
 
 
-		if (cu.gameObject.tag == "env") 
+		if (other.gameObject.tag == "env") 
 		{
 			// The fire effect is optional; without it an "env" hit does nothing.
 			if (fireEffects ) 
@@ -30,7 +30,7 @@ public class HaliAttack_levelfail : MonoBehaviour {
 
 		// A "bomb" hit fails the level: ad, failure screen, bar hidden, game paused and sound
 		// muted.
-		if (cu.tag == "bomb") 
+		if (other.tag == "bomb") 
 		{
 			AdsManager.showUnityAdmobHeyzapp() ;
 			Level_Failed.SetActive (true);

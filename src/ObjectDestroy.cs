@@ -9,10 +9,10 @@ public class ObjectDestroy : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider pla)
+    void OnTriggerEnter(Collider other)
     {
         // Removes this object itself when something tagged "arrowDes" touches it.
-        if (pla.gameObject.tag == "arrowDes")
+        if (other.gameObject.tag == "arrowDes")
         {
             Destroy(gameObject);
         }

@@ -24,34 +24,34 @@ public class RCCArrowMover : MonoBehaviour
     /// Each tag "target1" to "target6" destroys the matching assigned object; several can fire if
     /// tags repeat.
     /// </summary>
-    public void OnTriggerEnter(Collider Arrowmover)
+    public void OnTriggerEnter(Collider other)
     {
-        if (Arrowmover.gameObject.tag == "target1")
+        if (other.gameObject.tag == "target1")
         {
 
             // Destroying an unassigned or already destroyed target does nothing.
             Destroy(target1);
         }
 
-        if (Arrowmover.gameObject.tag == "target2")
+        if (other.gameObject.tag == "target2")
         {
 
             Destroy(target2);
-        }if (Arrowmover.gameObject.tag == "target3")
+        }if (other.gameObject.tag == "target3")
         {
 
             Destroy(target3);
-        }if (Arrowmover.gameObject.tag == "target4")
+        }if (other.gameObject.tag == "target4")
         {
 
             Destroy(target4);
         }
-		if (Arrowmover.gameObject.tag == "target5")
+		if (other.gameObject.tag == "target5")
 		{
 
 			Destroy(target5);
 		}
-		if (Arrowmover.gameObject.tag == "target6")
+		if (other.gameObject.tag == "target6")
 		{
 
 			Destroy(target6);
